@@ -25,6 +25,8 @@ namespace DorneRix {
         
         internal DorneRix.MainMenu smRipThatFeed;
         
+        internal System.Windows.Controls.TextBlock txtblock;
+        
         private bool _contentLoaded;
         
         /// <summary>
@@ -38,6 +40,7 @@ namespace DorneRix {
             _contentLoaded = true;
             System.Windows.Application.LoadComponent(this, new System.Uri("/DorneRix;component/Page.xaml", System.UriKind.Relative));
             this.smRipThatFeed = ((DorneRix.MainMenu)(this.FindName("smRipThatFeed")));
+            this.txtblock = ((System.Windows.Controls.TextBlock)(this.FindName("txtblock")));
         }
     }
 }
