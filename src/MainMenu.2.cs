@@ -113,7 +113,7 @@ namespace DorneRix
             {
                 (btn1text as TextBlock).Text = "Company";
                 (btn2text as TextBlock).Text = "Products";
-                (btn3text as TextBlock).Text = "Mecical";
+                (btn3text as TextBlock).Text = "Medical";
                 (btn4text as TextBlock).Text = "Services";
 
             }
@@ -396,7 +396,7 @@ namespace DorneRix
             if (_Language == 1)
                 oMenuControl.fillDetails("Φυσιατρικό"); //Physiatry
             else
-                oMenuControl.fillDetails("Phychiatry"); //Physiatry
+                oMenuControl.fillDetails("Physiatry"); //Physiatry
 
             PopupPanel.Children.Add(oMenuControl);
 
