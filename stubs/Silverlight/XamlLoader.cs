@@ -122,11 +122,12 @@ namespace Silverlight
                 // A property element: the target's own list property, or an attached one read through GetX.
                 Type owner = TypeOf(child.Name.Namespace + local.Substring(0, dot));
                 string name = local.Substring(dot + 1);
-                object list = owner.IsInstanceOfType(target)
+                var list = (owner.IsInstanceOfType(target)
                     ? type.GetProperty(name)?.GetValue(target)
-                    : owner.GetMethod("Get" + name)?.Invoke(null, new[] { target });
+                    : owner.GetMethod("Get" + name)?.Invoke(null, new[] { target })) as IList
+                    ?? throw Unknown("tag", child.Name);
                 foreach (var item in child.Elements())
-                    ((list as IList) ?? throw Unknown("tag", child.Name)).Add(Create(item));
+                    list.Add(Create(item));
             }
         }
 
