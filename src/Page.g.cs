@@ -23,7 +23,7 @@ using System.Windows.Threading;
 namespace DorneRix {
     public partial class Page : System.Windows.Controls.UserControl {
         
-        internal DorneRix.MainMenu smRipThatFeed;
+        internal DorneRix.MainMenu mainMenu;
         
         internal System.Windows.Controls.TextBlock txtblock;
         
@@ -39,7 +39,7 @@ namespace DorneRix {
             }
             _contentLoaded = true;
             System.Windows.Application.LoadComponent(this, new System.Uri("/DorneRix;component/Page.xaml", System.UriKind.Relative));
-            this.smRipThatFeed = ((DorneRix.MainMenu)(this.FindName("smRipThatFeed")));
+            this.mainMenu = ((DorneRix.MainMenu)(this.FindName("mainMenu")));
             this.txtblock = ((System.Windows.Controls.TextBlock)(this.FindName("txtblock")));
         }
     }

@@ -13,9 +13,9 @@ namespace DorneRix
         {
             InitializeComponent();
             // The handler receives the clicked entry's text as the sender, with no event data.
-            smRipThatFeed.menucommand += new EventHandler(smRipThatFeed_menucommand);
+            mainMenu.menucommand += new EventHandler(mainMenu_menucommand);
         }
-        private void smRipThatFeed_menucommand(object sender, EventArgs e)
+        private void mainMenu_menucommand(object sender, EventArgs e)
         {
             // Entries are matched on exact text, so one with surrounding spaces falls through to
             // the default case.
@@ -39,10 +39,10 @@ namespace DorneRix
         private void Page_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // Clicking anywhere on the page closes an open list and drops its entries.
-            if (smRipThatFeed.PopUp.Child != null)
+            if (mainMenu.PopUp.Child != null)
             {
-                smRipThatFeed.PopUp.Child = null;
-                smRipThatFeed.PopUp.IsOpen = false;
+                mainMenu.PopUp.Child = null;
+                mainMenu.PopUp.IsOpen = false;
             }
         }
     }

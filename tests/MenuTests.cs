@@ -74,7 +74,7 @@ namespace Tests
         {
             var app = new App();
             Assert.Equal(new[] { "page: " + Greek + Flags }, LastScreen("move btn1\nclick txtblock", app));
-            Assert.Null(((MainMenu)((Page)app.RootVisual).FindName("smRipThatFeed")).PopUp.Child);
+            Assert.Null(((MainMenu)((Page)app.RootVisual).FindName("mainMenu")).PopUp.Child);
         }
 
         [Fact]
