@@ -104,17 +104,17 @@ namespace DorneRix
 
             if (_Language == 1)
             {
-                (btn1text as TextBlock).Text = "Η Εταιρεία";  //COMPANY
-                (btn2text as TextBlock).Text = "Προιόντα";  //PRODUCTS
-                (btn3text as TextBlock).Text = "Ειδικότητες";  //Medical Sectors
-                (btn4text as TextBlock).Text = "Υπηρεσίες";  //Services
+                btn1text.Text = "Η Εταιρεία";  //COMPANY
+                btn2text.Text = "Προιόντα";  //PRODUCTS
+                btn3text.Text = "Ειδικότητες";  //Medical Sectors
+                btn4text.Text = "Υπηρεσίες";  //Services
             }
             else
             {
-                (btn1text as TextBlock).Text = "Company";
-                (btn2text as TextBlock).Text = "Products";
-                (btn3text as TextBlock).Text = "Medical";
-                (btn4text as TextBlock).Text = "Services";
+                btn1text.Text = "Company";
+                btn2text.Text = "Products";
+                btn3text.Text = "Medical";
+                btn4text.Text = "Services";
 
             }
         }
