@@ -31,9 +31,9 @@ namespace DorneRix
         /// Call only after construction, since InitializeComponent assigns txtTopic. This text is
         /// also the title the menu reports when the entry is clicked.
         /// </summary>
-        public void fillDetails(string ContainerName)
+        public void fillDetails(string title)
         {
-            txtTopic.Text = ContainerName;
+            txtTopic.Text = title;
         }
 
         private void LayoutRoot_MouseEnter(object sender, MouseEventArgs e)
